@@ -54,6 +54,7 @@ public class Robby_Script : MonoBehaviour {
 		// The saved element is used unchecked, so it must lie in 0..ele_max-1 or this index
 		// throws.
 		ef_element[ele_num].SetActive(true);
+		PlayerPrefs.SetInt("element", ele_num);
 	}
 	
 	void btn_right(){

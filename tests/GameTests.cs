@@ -1,3 +1,4 @@
+using System.Linq;
 using Prime31;
 using UnityEngine;
 using Xunit;
@@ -5,11 +6,9 @@ using Xunit;
 // PlayerPrefs and the scene are static: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class GameTests
-{
+public class GameTests {
 	// Prefs emptied but for the "key=value" pairs given, then the lobby, where the example starts.
-	static void Begin(params string[] prefs)
-	{
+	static void Begin(params string[] prefs) {
 		PlayerPrefs.DeleteAll();
 		foreach (var pref in prefs)
 			PlayerPrefs.SetString(pref.Split('=')[0], pref.Split('=')[1]);
@@ -21,20 +20,18 @@ public class GameTests
 		Engine.Load("robby");
 	}
 
-	static void Run(params string[] lines)
-	{
+	static void Run(params string[] lines) {
 		foreach (var line in lines)
 			Engine.Run(line);
 	}
 
-	static string Text(string name)
-	{
-		return Engine.Find(name).GetComponent<UILabel>().text;
-	}
+	static string Text(string name) => Engine.Find(name).GetComponent<UILabel>().text;
+	static string Material(string name) => Engine.Find(name).renderer.material.name;
+	static bool Shown(string name) => Engine.Find(name).activeSelf;
+	static string Sound() => Engine.heard.Single();
 
 	[Fact]
-	public void FirstRunSeedsOnceAndKeepsProgress()
-	{
+	public void FirstRunSeedsOnceAndKeepsProgress() {
 		Begin();
 		Assert.Equal("1000", PlayerPrefs.GetString("skinhave"));
 		Assert.Equal(1, PlayerPrefs.GetInt("hplv"));
@@ -44,5 +41,105 @@ public class GameTests
 		Engine.Load("robby");
 		Assert.Equal(5, PlayerPrefs.GetInt("hplv"));
 		Assert.Equal("1100", PlayerPrefs.GetString("skinhave"));
+	}
+
+	[Fact]
+	public void LobbyPicksElementWithinEndsAndKeepsIt() {
+		Begin("gold=750");
+		Assert.Equal("750", Text("gold_text"));
+		Run("Robby_Script btn_left", "Robby_Script btn_right");
+		Assert.True(Shown("element1"));
+		Assert.False(Shown("element0"));
+		Run("Robby_Script btn_right", "Robby_Script btn_right", "Robby_Script btn_right", "Robby_Script toupgrade", "Upgrade_Script torobby");
+		Assert.Equal("element3", GameObject.scene.Single(o => o.name.StartsWith("element") && o.activeSelf).name);
+	}
+
+	[Fact]
+	public void EscapeOpensExitPromptThatResumesOrQuits() {
+		Begin();
+		Run("escape");
+		Assert.False(Shown("UI_NORMAL"));
+		Assert.True(Shown("UI_EXIT"));
+		Run("Robby_Script resume");
+		Assert.True(Shown("UI_NORMAL"));
+		Assert.False(Shown("UI_EXIT"));
+		Run("Robby_Script exit");
+		Assert.True(Application.quit);
+	}
+
+	[Fact]
+	public void SkinShopPreviewsWithinEndsAndLocksUnowned() {
+		Begin();
+		Run("Robby_Script toskin", "Skin_Script leftbtn");
+		Assert.Equal("Skin_Script: click_error", Sound());
+		Assert.False(Shown("lockimg"));
+		Run("Skin_Script rightbtn");
+		Assert.Equal("Skin_Script: click_ok", Sound());
+		Assert.Equal(6, GameObject.scene.Count(o => o.renderer?.material.name == "skin1"));
+		Assert.True(Shown("lockimg") && Shown("buyob"));
+		Run("Skin_Script rightbtn", "Skin_Script rightbtn", "Skin_Script rightbtn");
+		Assert.Equal("Skin_Script: click_error", Sound());
+		Assert.Equal("skin3", Material("part0"));
+	}
+
+	[Fact]
+	public void BuyingASkinTakes500GoldOrNothing() {
+		Begin("gold=499");
+		Run("Robby_Script toskin", "Skin_Script rightbtn", "Skin_Script buybtn");
+		Assert.Equal("Skin_Script: click_error", Sound());
+		Assert.Equal("499", Text("label_gold"));
+		Assert.Equal("1000", PlayerPrefs.GetString("skinhave"));
+		PlayerPrefs.SetInt("gold", 500);
+		Run("Skin_Script buybtn");
+		Assert.Equal("Skin_Script: click_buy", Sound());
+		Assert.Equal("0", Text("label_gold"));
+		Assert.Equal("1100", PlayerPrefs.GetString("skinhave"));
+		Assert.False(Shown("lockimg") || Shown("buyob"));
+	}
+
+	[Fact]
+	public void BackSavesOnlyAnOwnedSkin() {
+		Begin();
+		Run("Robby_Script toskin", "Skin_Script rightbtn", "Skin_Script backbtn");
+		Assert.Equal("Skin_Script: click_error", Sound());
+		Assert.Equal("skin0", Material("part5"));
+		Assert.Equal("skin", Engine.level);
+		PlayerPrefs.SetString("skinhave", "1100");
+		Run("Skin_Script rightbtn", "Skin_Script backbtn");
+		Assert.Equal(1, PlayerPrefs.GetInt("skin"));
+		Assert.Equal("robby", Engine.level);
+	}
+
+	[Fact]
+	public void UpgradeCostsLevelTimes200() {
+		Begin("gold=300");
+		Run("Robby_Script toupgrade", "Upgrade_Script upgradebtn");
+		Assert.Equal("Upgrade_Script: click_buy", Sound());
+		Assert.Equal("[Lv.2]", Text("healthlv"));
+		Assert.Equal("400", Text("price_upgrade"));
+		Assert.Equal(2 / 30f, Engine.Find("hpbar").GetComponent<UISlider>().value);
+		Run("Upgrade_Script upgradebtn");
+		Assert.Equal("Upgrade_Script: click_error", Sound());
+		Assert.Equal(100, PlayerPrefs.GetInt("gold"));
+		Assert.Equal(2, PlayerPrefs.GetInt("hplv"));
+		Run("Upgrade_Script torobby");
+		Assert.Equal("robby", Engine.level);
+	}
+
+	[Fact]
+	public void Level30HidesTheUpgradeForm() {
+		Begin("firstrun=1", "hplv=29", "gold=5800");
+		Run("Robby_Script toupgrade");
+		Assert.True(Shown("form_upgrade"));
+		Run("Upgrade_Script upgradebtn");
+		Assert.False(Shown("form_upgrade"));
+	}
+
+	[Fact]
+	public void LabelsShowGoldAndBestScore() {
+		Begin("gold=42", "score=99");
+		Assert.Equal("Max Score\n99", Text("label_score"));
+		Run("Robby_Script toskin");
+		Assert.Equal("42", Text("label_gold"));
 	}
 }
