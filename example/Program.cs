@@ -24,9 +24,10 @@ public static class Engine {
 
 	public static GameObject Find(string name) => GameObject.scene.Find(o => o.name == name);
 
-	// A new object with the script; each sound field gets a clip of its name and a source to play it.
-	static T Add<T>(string name) where T : Component, new() {
-		var c = new GameObject(name).AddComponent<T>();
+	// A new object with the script, named after it unless named; each sound field gets a clip
+	// of its name and a source to play it.
+	static T Add<T>(string name = null) where T : Component, new() {
+		var c = new GameObject(name ?? typeof(T).Name).AddComponent<T>();
 		foreach (var f in typeof(T).GetFields().Where(f => f.FieldType == typeof(AudioClip))) {
 			f.SetValue(c, new AudioClip { name = f.Name });
 			if (c.audio == null)
@@ -35,12 +36,8 @@ public static class Engine {
 		return c;
 	}
 
-	static GameObject[] Objects(string prefix, int count, bool drawn) => Enumerable.Range(0, count).Select(i => {
-		var o = new GameObject(prefix + i);
-		if (drawn)
-			o.AddComponent<Renderer>();
-		return o;
-	}).ToArray();
+	static GameObject[] Objects(string prefix, int count, bool drawn) =>
+		Enumerable.Range(0, count).Select(i => drawn ? Add<Renderer>(prefix + i).gameObject : new GameObject(prefix + i)).ToArray();
 
 	static Material[] Skins() => Enumerable.Range(0, 4).Select(i => new Material { name = "skin" + i }).ToArray();
 
@@ -53,19 +50,19 @@ public static class Engine {
 		MonoBehaviour.coroutines.Clear();
 		switch (name) {
 		case "robby":
-			Add<Set_Data>("Set_Data").skinhave = new[] { true, false, false, false };
-			var robby = Add<Robby_Script>("Robby_Script");
+			Add<Set_Data>().skinhave = new[] { true, false, false, false };
+			var robby = Add<Robby_Script>();
 			robby.ef_element = Objects("element", 4, false);
 			robby.ele_max = 4;
 			robby.gold_text = Add<UILabel>("gold_text");
 			robby.UI_NORMAL = new GameObject("UI_NORMAL");
 			robby.UI_EXIT = new GameObject("UI_EXIT");
-			Add<ADMOB_MAIN>("ADMOB_MAIN");
-			var score = Add<label_score>("label_score");
+			Add<ADMOB_MAIN>();
+			var score = Add<label_score>();
 			score.thislabel = Label(score);
 			break;
 		case "skin":
-			var skin = Add<Skin_Script>("Skin_Script");
+			var skin = Add<Skin_Script>();
 			skin.playermat = Skins();
 			skin.maxskinnum = 4;
 			skin.playerob = Objects("part", 6, true);
@@ -73,28 +70,28 @@ public static class Engine {
 			skin.buyob = new GameObject("buyob");
 			break;
 		case "upgrade":
-			var upgrade = Add<Upgrade_Script>("Upgrade_Script");
+			var upgrade = Add<Upgrade_Script>();
 			upgrade.healthlv = Add<UILabel>("healthlv");
 			upgrade.price_upgrade = Add<UILabel>("price_upgrade");
 			upgrade.hpbar = Add<UISlider>("hpbar");
 			upgrade.form_upgrade = new GameObject("form_upgrade");
 			break;
 		case "game":
-			var wear = Add<Set_Skin>("Set_Skin");
+			var wear = Add<Set_Skin>();
 			wear.playermat = Skins();
 			wear.playerob = Objects("part", 6, true);
-			var qulity = Add<Qulity>("Qulity");
+			var qulity = Add<Qulity>();
 			qulity.mat_high = new Material { name = "high" };
 			qulity.mat_low = new Material { name = "low" };
 			qulity.botob = Objects("bot", 4, true);
 			qulity.shineeffect = new GameObject("shineeffect");
-			Add<HP_BAR_SACLE>("HP_BAR_SACLE");
-			var way = Add<WaypointCam>("WaypointCam").transform;
+			Add<HP_BAR_SACLE>();
+			var way = Add<WaypointCam>().transform;
 			foreach (var point in Objects("point", 3, false)) {
 				point.transform.SetParent(way);
 				point.transform.position = new Vector3(0, 0, 10 * way.children.Count);
 			}
-			var enemy = Add<Enemy>("Enemy");
+			var enemy = Add<Enemy>();
 			enemy.hp = 10;
 			enemy.speed = 2;
 			enemy.thiscollider = enemy.gameObject.AddComponent<Collider>();
@@ -103,11 +100,11 @@ public static class Engine {
 			// A prefab, kept out of the scene.
 			enemy.ob_gold = new GameObject("gold");
 			GameObject.scene.Remove(enemy.ob_gold);
-			Add<FULLAD_GAME>("FULLAD_GAME");
+			Add<FULLAD_GAME>();
 			break;
 		}
 		if (name == "skin" || name == "upgrade") {
-			var gold = Add<label_gold>("label_gold");
+			var gold = Add<label_gold>();
 			gold.thislabel = Label(gold);
 		}
 		var objects = GameObject.scene.ToArray();

@@ -8,6 +8,7 @@ using System.Reflection;
 
 namespace UnityEngine {
 	public class Object {
+		protected const BindingFlags any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		public string name;
 		// Objects given to Destroy, with the time they go.
 		public static Dictionary<Object, float> destroying = new Dictionary<Object, float>();
@@ -51,7 +52,7 @@ namespace UnityEngine {
 		// Calls the named method, public or not, on each component that has it.
 		public void SendMessage(string methodName, object value = null) {
 			foreach (var c in components.ToArray()) {
-				var m = c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				var m = c.GetType().GetMethod(methodName, any);
 				m?.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { value });
 			}
 		}
@@ -68,7 +69,7 @@ namespace UnityEngine {
 		public static List<IEnumerator> coroutines = new List<IEnumerator>();
 
 		public void StartCoroutine(string methodName) {
-			var routine = (IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
+			var routine = (IEnumerator)GetType().GetMethod(methodName, any).Invoke(this, null);
 			if (routine.MoveNext())
 				coroutines.Add(routine);
 		}
@@ -107,7 +108,7 @@ namespace UnityEngine {
 	public struct Vector3 {
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public override string ToString() => "(" + x.ToString("0.##") + ", " + y.ToString("0.##") + ", " + z.ToString("0.##") + ")";
+		public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
 	}
 
 	public struct Quaternion {}

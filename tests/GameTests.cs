@@ -15,7 +15,6 @@ public class GameTests {
 		AdMobAndroid.banner = null;
 		AdMobAndroid.ready = false;
 		AdMobAndroid.shown = 0;
-		WaypointCam.waypoints = null;
 		Application.quit = false;
 		Engine.Load("robby");
 	}
@@ -44,9 +43,10 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void LobbyPicksElementWithinEndsAndKeepsIt() {
-		Begin("gold=750");
+	public void LobbyShowsGoldScoreAndKeepsElementPicked() {
+		Begin("gold=750", "score=99");
 		Assert.Equal("750", Text("gold_text"));
+		Assert.Equal("Max Score\n99", Text("label_score"));
 		Run("Robby_Script btn_left", "Robby_Script btn_right");
 		Assert.True(Shown("element1"));
 		Assert.False(Shown("element0"));
@@ -135,11 +135,55 @@ public class GameTests {
 		Assert.False(Shown("form_upgrade"));
 	}
 
+	[Theory]
+	[InlineData("qul=0", "high", true)]
+	[InlineData("qul=1", "low", false)]
+	public void GameWearsSkinQualityAndHpBar(string qul, string material, bool shine) {
+		Begin("firstrun=1", "skin=2", "hplv=10", qul);
+		Run("Robby_Script togame");
+		Assert.Equal("skin2", Material("part5"));
+		Assert.Equal(material, Material("bot3"));
+		Assert.Equal(shine, Shown("shineeffect"));
+		Assert.Equal("(1.6, 1, 1)", Engine.Find("HP_BAR_SACLE").transform.localScale.ToString());
+	}
+
 	[Fact]
-	public void LabelsShowGoldAndBestScore() {
-		Begin("gold=42", "score=99");
-		Assert.Equal("Max Score\n99", Text("label_score"));
-		Run("Robby_Script toskin");
-		Assert.Equal("42", Text("label_gold"));
+	public void EnemyWalksUntilKilledThenGoes5SecondsLater() {
+		Begin();
+		Run("Robby_Script togame", "wait 1", "Enemy damaged 4");
+		var enemy = Engine.Find("Enemy");
+		Assert.Equal(27.6f, enemy.transform.position.z, 3);
+		Assert.True(enemy.GetComponent<Collider>().enabled);
+		Assert.Empty(Engine.heard);
+		Run("Enemy damaged 6", "wait 4.8");
+		Assert.Equal(27.6f, enemy.transform.position.z, 3);
+		Assert.Equal(enemy.transform.position, Engine.Find("gold(Clone)").transform.position);
+		Assert.True(enemy.GetComponent<Animator>().bools["death"]);
+		Assert.False(enemy.GetComponent<Collider>().enabled);
+		Assert.Contains(enemy, GameObject.scene);
+		Run("wait 0.2");
+		Assert.DoesNotContain(enemy, GameObject.scene);
+	}
+
+	[Fact]
+	public void WaypointsAreFoundAndDrawnOnlyWhenAsked() {
+		Begin();
+		Run("Robby_Script togame");
+		Assert.Equal("WaypointCam point0 point1 point2", string.Join(" ", WaypointCam.waypoints.Select(t => t.gameObject.name)));
+		Assert.Equal(8, Gizmos.drawn.Count);
+		Engine.Find("WaypointCam").GetComponent<WaypointCam>().draw = false;
+		Run("WaypointCam OnDrawGizmos");
+		Assert.Empty(Gizmos.drawn);
+	}
+
+	[Theory]
+	[InlineData("ad=0", 1)]
+	[InlineData("ad=1", 0)]
+	public void AdsShowOnlyWithAdPref0(string ad, int shown) {
+		Begin(ad);
+		Assert.Equal(shown == 1, AdMobAndroid.banner != null);
+		Run("Robby_Script togame");
+		Assert.Equal(shown, AdMobAndroid.shown);
+		Assert.Equal(shown == 0, AdMobAndroid.ready);
 	}
 }
