@@ -1,5 +1,4 @@
-// Does the engine's part: builds each level's objects as its scene would, then runs a frame
-// for each typed line and prints what the player would see and hear.
+// The engine's part: builds each level's scene, runs a frame a typed line, prints what is seen and heard.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,8 +23,7 @@ public static class Engine {
 
 	public static GameObject Find(string name) => GameObject.scene.Find(o => o.name == name);
 
-	// A new object with the script, named after it unless named; each sound field gets a clip
-	// of its name and a source to play it.
+	// An object named after its script; each sound field gets a clip of its name and a source.
 	static T Add<T>(string name = null) where T : Component, new() {
 		var c = new GameObject(name ?? typeof(T).Name).AddComponent<T>();
 		foreach (var f in typeof(T).GetFields().Where(f => f.FieldType == typeof(AudioClip))) {

@@ -152,9 +152,18 @@ namespace UnityEngine {
 		const string file = "PlayerPrefs.txt";
 		static Dictionary<string, string> values;
 
-		static Dictionary<string, string> Values => values ?? (values = File.Exists(file)
-			? File.ReadAllLines(file).Where(l => l.Contains('=')).ToDictionary(l => l.Split('=')[0].Trim(), l => l.Split('=')[1].Trim())
-			: new Dictionary<string, string>());
+		// Read on first use; a key's last line wins.
+		static Dictionary<string, string> Values {
+			get {
+				if (values == null) {
+					values = new Dictionary<string, string>();
+					if (File.Exists(file))
+						foreach (var l in File.ReadAllLines(file).Where(l => l.Contains('=')))
+							values[l.Split('=')[0].Trim()] = l.Split('=')[1].Trim();
+				}
+				return values;
+			}
+		}
 
 		public static int GetInt(string key) => int.TryParse(GetString(key), out int value) ? value : 0;
 		public static void SetInt(string key, int value) { SetString(key, "" + value); }
