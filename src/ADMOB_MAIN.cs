@@ -2,9 +2,6 @@ using UnityEngine;
 using Prime31;
 
 public class ADMOB_MAIN : MonoBehaviour {
-	public ADMOB_MAIN()
-	{}
-
 	// Use this for initialization
 	void Start () {
 		// A missing "ad" key reads as 0, so the banner shows by default.

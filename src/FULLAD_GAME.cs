@@ -3,9 +3,6 @@ using System.Collections;
 using Prime31;
 
 public class FULLAD_GAME : MonoBehaviour {
-	
-	public FULLAD_GAME()
-	{}
 
 	// Use this for initialization
 	void Start () {
