@@ -6,7 +6,6 @@ public class FULLAD_GAME : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		int adper=Random.Range(0,100);
 		AdMobAndroid.requestInterstitial("ca-app-pub-0000000000000000/1111111111");
 		StartCoroutine("ReceiveAD");
 	}

@@ -119,11 +119,6 @@ namespace UnityEngine {
 
 	public static class Time { public static float deltaTime, time; }
 
-	public static class Random {
-		static System.Random random = new System.Random();
-		public static int Range(int min, int max) => random.Next(min, max);
-	}
-
 	public enum KeyCode { None, Escape }
 
 	public static class Input {
