@@ -7,7 +7,7 @@ public class WaypointCam : MonoBehaviour {
 	/// includes this object's own transform as well as its children.
 	/// </summary>
 	public static Transform[] waypoints;
-	public Color WaypointsColor = new Color(1.0f, 0.0f, 0.0f, 1.0f);
+	public Color WaypointsColor = Color.red;
 	public bool draw = true; 
 
 	

@@ -114,7 +114,8 @@ namespace UnityEngine {
 	public struct Quaternion {}
 
 	public struct Color {
-		public Color(float r, float g, float b, float a) {}
+		public float r, g, b, a;
+		public static Color red => new Color { r = 1, a = 1 };
 	}
 
 	public static class Time { public static float deltaTime, time; }
